@@ -1,0 +1,15 @@
+using System;
+
+namespace AldaLix
+{
+	public enum MailServerType { Exchange, Gmail, Other };
+	[FlagsAttribute]
+	public enum ModifierKeys : uint
+	{
+		Alt = 1,
+		Control = 2,
+		Shift = 4,
+		Win = 8,
+	};
+	public delegate bool AddContactFunction(string DisplayName, string EmailAddress);
+}
