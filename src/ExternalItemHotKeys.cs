@@ -30,8 +30,8 @@ namespace AldaLix
 
 			public Window()
 			{
-				// create the handle for the window.
-				this.CreateHandle(new CreateParams());
+				// create the handle for the window (Mono needs a caption that is not null).
+				this.CreateHandle(new CreateParams() { Caption = "" });
 			}
 
 			[PermissionSet(SecurityAction.Assert, Unrestricted = true)]

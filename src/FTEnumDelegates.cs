@@ -3,6 +3,8 @@ using System;
 namespace AldaLix
 {
 	public enum MailServerType { Exchange, Gmail, Other };
+	public enum ProgramURI { UpdatesXML };
+	public enum FilePath { Desktop };
 	[FlagsAttribute]
 	public enum ModifierKeys : uint
 	{

@@ -399,6 +399,7 @@ namespace AldaLix
             this.tbMessage.Text = "";
             this.tbMessage.WordWrap = false;
             this.tbMessage.TextChanged += new System.EventHandler(this.tbMessage_TextChanged);
+            this.tbMessage.LinkClicked += new System.Windows.Forms.LinkClickedEventHandler(this.tbMessage_LinkClicked);
             // 
             // tbSubject
             // 

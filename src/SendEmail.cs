@@ -230,7 +230,7 @@ namespace AldaLix
 		public void SendEmailMethod()
 		{
 			try {
-				ObteVex.WorkerThreadProgress wtp = new ObteVex.WorkerThreadProgress();
+				WorkerThreadProgress wtp = new WorkerThreadProgress();
 				wtp.DialogTitle = "Sending Email";
 				wtp.DialogMessage = "Sending Email...";
 				SendEmailProcessor sep = new SendEmailProcessor(wtp, this, m_AppSettingsObj);
