@@ -57,7 +57,11 @@ namespace AldaLix
 			[SecurityPermission(SecurityAction.Demand, Flags = SecurityPermissionFlag.UnmanagedCode)]
 			public void Dispose()
 			{
-				this.DestroyHandle();
+				// Mono's X11 driver cannot destroy a window that belongs to no control: it is let go instead.
+				if (Type.GetType("Mono.Runtime") != null)
+					this.ReleaseHandle();
+				else
+					this.DestroyHandle();
 			}
 		}
 

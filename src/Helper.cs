@@ -28,7 +28,19 @@ namespace AldaLix
 
 		public static void LoadMarketingWebPage(string URL)
 		{
-			Process.Start(URL);
+			try
+			{
+				// Windows opens a URL with its default browser; elsewhere the desktop's xdg-open does.
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+					Process.Start("xdg-open", "\"" + URL + "\"");
+				else
+					Process.Start(URL);
+			}
+			catch (Exception e)
+			{
+				WriteLine("Failed to open " + URL);
+				WriteLine(e.ToString());
+			}
 		}
 
 		public static DialogResult DisplayMessageBox(string Message, MessageBoxButtons Buttons, MessageBoxIcon Icon)
