@@ -104,7 +104,7 @@ namespace AldaLix.Tests
 		{
 			Steps.Start();
 			AppDomain.CurrentDomain.ExecuteAssembly(typeof(MainForm).Assembly.Location);
-			Assert.True(Steps.Finished, "Not every expected dialog was shown.");
+			Assert.True(Steps.Finished, "Not every expected dialog was shown. " + string.Join("\n", Steps.Errors));
 		}
 
 		protected static T Find<T>(Form Owner, string Name) where T : Control
@@ -113,15 +113,17 @@ namespace AldaLix.Tests
 		}
 	}
 
-	// Acts on the dialogs that a job opens, one step after the other, from a timer on the UI thread;
-	// after 30 seconds it closes every window, so that a test fails instead of hanging.
+	// Acts on the dialogs that a job opens, one step after the other, from a timer on the UI thread
+	// that runs until the next test starts; 30 seconds on it closes every window, so that a test fails instead of hanging.
 	public class Dialogs
 	{
 		private List<KeyValuePair<Func<Form, bool>, Action<Form>>> m_Steps = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 		private HashSet<Form> m_Answered = new HashSet<Form>();
 		private System.Windows.Forms.Timer m_Timer = new System.Windows.Forms.Timer();
 		private DateTime m_Deadline;
+		private static Dialogs m_Running;
 		public List<string> Messages = new List<string>();
+		public List<string> Errors = new List<string>();
 
 		public Dialogs On<T>(Action<T> Act, string Title = null) where T : Form
 		{
@@ -146,11 +148,13 @@ namespace AldaLix.Tests
 
 		public bool Finished
 		{
-			get { return m_Steps.Count == 0; }
+			get { return m_Steps.Count == 0 && Errors.Count == 0; }
 		}
 
 		public void Start()
 		{
+			if (m_Running != null) m_Running.m_Timer.Stop();
+			m_Running = this;
 			m_Deadline = DateTime.Now.AddSeconds(30);
 			m_Timer.Interval = 100;
 			m_Timer.Tick += Tick;
@@ -164,11 +168,6 @@ namespace AldaLix.Tests
 			{
 				if (f.Visible) Shown.Add(f);
 			}
-			if (m_Steps.Count == 0)
-			{
-				m_Timer.Stop();
-				return;
-			}
 			if (DateTime.Now > m_Deadline)
 			{
 				if (Shown.Count == 0) m_Timer.Stop();
@@ -181,11 +180,21 @@ namespace AldaLix.Tests
 			}
 			// Only the newest window, the one the user would be looking at, is acted on.
 			Form Target = Shown.Count > 0 ? Shown[Shown.Count - 1] : null;
-			if (Target == null || m_Answered.Contains(Target) || !m_Steps[0].Key(Target)) return;
+			if (m_Steps.Count == 0 || Target == null || m_Answered.Contains(Target) || !m_Steps[0].Key(Target)) return;
 			Action<Form> Act = m_Steps[0].Value;
 			m_Steps.RemoveAt(0);
 			// Acted on after the tick, so that a dialog it opens doesn't stop the timer.
-			Target.BeginInvoke((MethodInvoker)(() => Act(Target)));
+			Target.BeginInvoke((MethodInvoker)delegate
+			{
+				try
+				{
+					Act(Target);
+				}
+				catch (Exception ex)
+				{
+					Errors.Add(ex.ToString());
+				}
+			});
 		}
 	}
 }
