@@ -42,6 +42,20 @@ namespace AldaLix.Tests
 		}
 
 		[Fact]
+		public void CancelStopsTheDownloadAndStartsNoUpgrade()
+		{
+			m_Installer = new byte[20 * 1024 * 1024];
+			ServeUpdates("1.1.0.0", "AldaLixSetup.exe");
+			Dialogs Steps = CheckForUpdates().Answer(DialogResult.Yes)
+				.On<WorkerThreadProgress>(f => Find<Button>(f, "bttnCancel").PerformClick(), "Downloading Installation")
+				.On<MainForm>(f => f.Close());
+			RunProgram(Steps);
+
+			Assert.Single(Steps.Messages);
+			Assert.True(new FileInfo(Path.Combine(m_Folder, "AldaLix Installation.exe")).Length < m_Installer.Length);
+		}
+
+		[Fact]
 		public void CheckSaysSoWhenTheVersionIsNotNewerTheURLIsUnreachableOrTheDownloadFails()
 		{
 			ServeUpdates("1.0.0.0", "AldaLixSetup.exe");
