@@ -127,7 +127,7 @@ namespace AldaLix.Tests
 				{
 					Seen += Find<ListView>(f, "lvRecipients").Items[0].SubItems[1].Text + " ";
 					Find<Button>(f, "bttnAddRecipient").PerformClick();
-				})
+				}, f => Find<ListView>(f, "lvRecipients").Items.Count > 0)
 				.On<ContactsList>(delegate(ContactsList f)
 				{
 					ListView Contacts = Find<ListView>(f, "lvContacts");
@@ -165,30 +165,23 @@ namespace AldaLix.Tests
 				.On<SendEmail>(f => Find<Button>(f, "bttnAddAttachment").PerformClick())
 				.On<Form>(delegate(Form f)
 				{
-					// Mono's open file dialog: the file name is typed in its upper plain combo box, then Open.
-					ComboBox FileName = null;
-					Button Open = null;
-					foreach (Control c in f.Controls)
-					{
-						if (c.GetType() == typeof(ComboBox) && (FileName == null || c.Top < FileName.Top)) FileName = (ComboBox)c;
-						if (c.Text == "Open") Open = (Button)c;
-					}
-					FileName.Text = Chosen;
-					Open.PerformClick();
-				}, "Select Email Attachment")
+					// Mono's open file dialog: the file name is typed in its file name box, then Open.
+					FileDialog Chooser = (FileDialog)typeof(SendEmail).GetField("AttachmentSelectionDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Dialog);
+					((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Chooser)).Text = Chosen;
+					((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Chooser)).PerformClick();
+				}, f => f.Text == "Select Email Attachment")
 				.On<SendEmail>(delegate(SendEmail f)
 				{
 					ListView Files = Find<ListView>(f, "lvAttachments");
-					Seen += Files.Items.Count + " ";
 					foreach (ListViewItem Item in Files.Items) Item.Selected = true;
 					Find<Button>(f, "bttnRemoveAttachment").PerformClick();
-					Seen += Files.Items[0].Text + " " + f.AttachmentsObj.AttachmentsDic.Count;
+					Seen += Files.Items.Count + " " + Files.Items[0].Text + " " + f.AttachmentsObj.AttachmentsDic.Count;
 					f.Close();
-				});
+				}, f => Find<ListView>(f, "lvAttachments").Items.Count == 2);
 			Steps.Start();
 			Dialog.ShowDialog();
 
-			Assert.Equal("2 internal.txt 1", Seen);
+			Assert.Equal("1 internal.txt 1", Seen);
 		}
 
 		[Fact]

@@ -125,9 +125,10 @@ namespace AldaLix.Tests
 		public List<string> Messages = new List<string>();
 		public List<string> Errors = new List<string>();
 
-		public Dialogs On<T>(Action<T> Act, string Title = null) where T : Form
+		// Acts on the next window of type T, once When holds for it.
+		public Dialogs On<T>(Action<T> Act, Func<T, bool> When = null) where T : Form
 		{
-			m_Steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && (Title == null || f.Text == Title), f => Act((T)f)));
+			m_Steps.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T && (When == null || When((T)f)), f => Act((T)f)));
 			return this;
 		}
 

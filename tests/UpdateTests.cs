@@ -47,7 +47,7 @@ namespace AldaLix.Tests
 			m_Installer = new byte[20 * 1024 * 1024];
 			ServeUpdates("1.1.0.0", "AldaLixSetup.exe");
 			Dialogs Steps = CheckForUpdates().Answer(DialogResult.Yes)
-				.On<WorkerThreadProgress>(f => Find<Button>(f, "bttnCancel").PerformClick(), "Downloading Installation")
+				.On<WorkerThreadProgress>(f => Find<Button>(f, "bttnCancel").PerformClick(), f => f.Text == "Downloading Installation")
 				.On<MainForm>(f => f.Close());
 			RunProgram(Steps);
 
