@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
@@ -17,6 +18,9 @@ namespace AldaLix.Tests
 			// The shipped settings have no password: it is stored encrypted for the user who runs the program.
 			SetSetting("smtppassword", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes("secret"), null, DataProtectionScope.CurrentUser)));
 		}
+
+		[DllImport("libc")]
+		private static extern int chmod(string Path, uint Mode);
 
 		// The dialog as the main window makes it, with the caller's recipients.
 		private static SendEmail NewSendEmail(params Recipient[] To)
@@ -254,7 +258,7 @@ namespace AldaLix.Tests
 			// The desktop's xdg-open, replaced by one that writes down what it is handed.
 			string Opened = Path.Combine(m_Folder, "opened.txt");
 			File.WriteAllText(Path.Combine(m_Folder, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + Opened + "'\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(m_Folder, "xdg-open")).WaitForExit();
+			chmod(Path.Combine(m_Folder, "xdg-open"), 0x1ed);
 			string Path0 = Environment.GetEnvironmentVariable("PATH");
 			Environment.SetEnvironmentVariable("PATH", m_Folder + ":" + Path0);
 			try
