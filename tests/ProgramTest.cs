@@ -16,7 +16,7 @@ using Xunit;
 
 namespace AldaLix.Tests
 {
-	// Base of the tests: the program's own settings, changed for one test and put back after it,
+	// Base of the tests: the program's own settings, put back as shipped before each test and changed for it,
 	// the local stand-ins the jobs talk to, and the program started as its user starts it.
 	public class ProgramTest : IDisposable
 	{
@@ -38,8 +38,6 @@ namespace AldaLix.Tests
 			{
 				if (!Server.HasExited) Server.Kill();
 			}
-			File.WriteAllText(m_ConfigPath, m_OriginalConfig);
-			ReloadSettings();
 			Directory.Delete(m_Folder, true);
 		}
 
