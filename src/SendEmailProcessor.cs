@@ -100,6 +100,11 @@ namespace AldaLix
 
 				m_ProgressDialog.Invoke(new fail_close_progress_dialog_function(fail_close_progress_dialog));
 			}
+			finally
+			{
+				NewEmailMsg.Dispose();
+				Client.Dispose();
+			}
 		}
 
 		private string ReplaceLinksWithAnchor(string Line)
@@ -108,8 +113,8 @@ namespace AldaLix
 
 			string Str = Line.Trim();
 
-			Regex UrlRegEx = new Regex(@"\b(www.|(https?|ftp|file)://)[-A-Z0-9+&@#/%?=~_|!:,.;]*[-A-Z0-9+&@#/%=~_|]", RegexOptions.IgnoreCase);
-			Str = UrlRegEx.Replace(Str, m => string.Format(@"<a href=""{0}"">{0}</a>", m.Value));
+			Regex UrlRegEx = new Regex(@"\b(www.|(https?|ftp|file)://)[-A-Z0-9+&@#/%?=~_|!:,.;]*[-A-Z0-9+&@#/%=~_|]|[<>&""]", RegexOptions.IgnoreCase);
+			Str = UrlRegEx.Replace(Str, m => m.Groups[1].Success ? string.Format(@"<a href=""{0}"">{0}</a>", WebUtility.HtmlEncode(m.Value)) : WebUtility.HtmlEncode(m.Value));
 			return Str;
 		}
 

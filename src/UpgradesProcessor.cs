@@ -102,6 +102,7 @@ namespace AldaLix
 					}
 				}
 				if ((m_LatestVersion != null) && (m_InstallationURL.Length > 0)) return true;
+				throw new XmlException("The updates XML names no version or no installation URL.");
 			}
 			catch (Exception e)
 			{
@@ -127,6 +128,7 @@ namespace AldaLix
 		}
 		bool DownloadInstallation()
 		{
+			WebResponse wResp = null;
 			try
 			{
 				m_ProgressDialog.Invoke(new set_dialog_title_function(set_dialog_title), new object[] {
@@ -141,10 +143,10 @@ namespace AldaLix
 				Helper.WriteLine("Downloading from " + m_InstallationURL);
 				WebRequest wReq = WebRequest.Create(m_InstallationURL);
 				wReq.Timeout = 10000;
-				WebResponse wResp = wReq.GetResponse();
+				wResp = wReq.GetResponse();
 
 				Helper.WriteLine(string.Format("File size {0} bytes.", wResp.ContentLength));
-				m_ProgressDialog.Invoke(new set_progress_max_function(set_progress_max), new object[] { (int)wResp.ContentLength });
+				m_ProgressDialog.Invoke(new set_progress_max_function(set_progress_max), new object[] { wResp.ContentLength < 0 ? int.MaxValue : (int)wResp.ContentLength });
 
 				m_DownloadDestination = Helper.FilesPaths[(int)FilePath.Desktop] +
 					"\\" + Helper.ProductName + " Installation.exe";
@@ -183,6 +185,10 @@ namespace AldaLix
 				Helper.WriteLine(e.ToString());
 				m_ProgressDialog.Invoke(new fail_close_progress_dialog_function(fail_close_progress_dialog));
 				return false;
+			}
+			finally
+			{
+				if (wResp != null) wResp.Close();
 			}
 			return true;
 		}

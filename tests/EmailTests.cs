@@ -46,7 +46,7 @@ namespace AldaLix.Tests
 			SendEmail Dialog = NewSendEmail(new Recipient("Bob", "bob@localhost"), new Recipient("Carol", "carol@localhost"));
 			Dialog.AttachmentsObj.AddAttachment(new Attachment(Report, "report.txt", true));
 			Dialog.Subject = "Status report";
-			Dialog.SetBody = "See http://localhost/news for details.";
+			Dialog.SetBody = "See http://localhost/news for <details> & more.";
 			Dialogs Steps = new Dialogs().On<SendEmail>(f => Find<Button>(f, "bttnSend").PerformClick());
 			Steps.Start();
 
@@ -58,8 +58,8 @@ namespace AldaLix.Tests
 			Assert.Contains("To: \"Bob\" <bob@localhost>, \"Carol\" <carol@localhost>", Message);
 			Assert.Contains("Subject: Status report", Message);
 			Assert.Contains("filename=report.txt", Message);
-			Assert.Contains("See http://localhost/news for details.", Message);
-			Assert.Contains("See <a href=\"http://localhost/news\">http://localhost/news</a> for details.", Message);
+			Assert.Contains("See http://localhost/news for <details> & more.", Message);
+			Assert.Contains("See <a href=\"http://localhost/news\">http://localhost/news</a> for &lt;details&gt; &amp; more.", Message);
 		}
 
 		[Fact]

@@ -56,7 +56,7 @@ namespace AldaLix.Tests
 		}
 
 		[Fact]
-		public void CheckSaysSoWhenTheVersionIsNotNewerTheURLIsUnreachableOrTheDownloadFails()
+		public void CheckSaysSoWhenTheVersionIsNotNewerTheFeedLacksTheURLTheURLIsUnreachableOrTheDownloadFails()
 		{
 			ServeUpdates("1.0.0.0", "AldaLixSetup.exe");
 			Dialogs Latest = CheckForUpdates().Answer(DialogResult.OK).On<MainForm>(f => f.Close());
@@ -67,6 +67,11 @@ namespace AldaLix.Tests
 			Dialogs Missing = CheckForUpdates().Answer(DialogResult.Yes).Answer(DialogResult.OK).On<MainForm>(f => f.Close());
 			RunProgram(Missing);
 			Assert.Equal("Failed to download AldaLix installation.", Missing.Messages[1]);
+
+			File.WriteAllText(Path.Combine(m_Folder, "updates.xml"), "<info><version>1.1.0.0</version></info>");
+			Dialogs NoURL = CheckForUpdates().Answer(DialogResult.OK).On<MainForm>(f => f.Close());
+			RunProgram(NoURL);
+			Assert.Equal("Check for updates failed.", NoURL.Messages[0]);
 
 			SetSetting("updatesxmlurl", "http://127.0.0.1:" + FreePort() + "/updates.xml");
 			Dialogs Unreachable = CheckForUpdates().Answer(DialogResult.OK).On<MainForm>(f => f.Close());
