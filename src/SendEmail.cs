@@ -248,7 +248,7 @@ namespace AldaLix
 		{
 			if (m_AppSettingsObj.GetSetting("displayname").Length == 0 | m_AppSettingsObj.GetSetting("emailaccount").Length == 0 | m_AppSettingsObj.GetSetting("smtpserver").Length == 0) {
 				return false;
-			} else if (Convert.ToInt32(m_AppSettingsObj.GetSetting("smtptype")) != 0) {
+			} else if (Convert.ToInt32(m_AppSettingsObj.GetSetting("smtptype")) != (int)MailServerType.Exchange) {
 				if (m_AppSettingsObj.GetSetting("smtpusername").Length == 0 | m_AppSettingsObj.GetSetting("smtppassword").Length == 0) {
 					return false;
 				}
