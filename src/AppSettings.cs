@@ -6,8 +6,7 @@ namespace AldaLix
 	{
 		public string GetSetting(string Key)
 		{
-			string Value = ConfigurationManager.AppSettings[Key];
-			return Value == null ? "" : Value;
+			return ConfigurationManager.AppSettings[Key] ?? "";
 		}
 	}
 }

@@ -105,7 +105,7 @@ namespace AldaLix
 		{
 			for (int i = _currentId; i > 0; i--)
 			{
-				UnregisterHotKey(_window.Handle, (int)i);
+				UnregisterHotKey(_window.Handle, i);
 			}
 		}
 

@@ -60,7 +60,7 @@ namespace AldaLix
 			{
 				try
 				{
-					MailAddress EmailCheckObj = new MailAddress(EmailAddress.Trim().ToLower());
+					new MailAddress(EmailAddress.Trim().ToLower());
 					ValidEmail = true;
 				}
 				catch (Exception) { }

@@ -73,8 +73,7 @@ namespace AldaLix
 			// Send the email
 			SmtpClient Client = new SmtpClient(m_AppSettingsObj.GetSetting("smtpserver"), Convert.ToInt32(m_AppSettingsObj.GetSetting("smtpport")));
 
-			bool SMTP_SSL = Convert.ToBoolean(m_AppSettingsObj.GetSetting("smtpssl"));
-			Client.EnableSsl = SMTP_SSL;
+			Client.EnableSsl = Convert.ToBoolean(m_AppSettingsObj.GetSetting("smtpssl"));
 
 			if (Convert.ToInt32(m_AppSettingsObj.GetSetting("smtptype")) == (int)MailServerType.Exchange)
 			{
@@ -83,8 +82,7 @@ namespace AldaLix
 			else
 			{ //Gmail or Other
 				Client.UseDefaultCredentials = false;
-				NetworkCredential Creds = new NetworkCredential(m_AppSettingsObj.GetSetting("smtpusername"), Helper.Decrypt(m_AppSettingsObj.GetSetting("smtppassword")));
-				Client.Credentials = Creds;
+				Client.Credentials = new NetworkCredential(m_AppSettingsObj.GetSetting("smtpusername"), Helper.Decrypt(m_AppSettingsObj.GetSetting("smtppassword")));
 			}
 
 			try

@@ -39,9 +39,7 @@ namespace AldaLix
 			progressBar1.Step = 1;
 
 
-			ThreadStart StartWorkerThread = new ThreadStart(WorkerThread.ProcessingMethod);
-			Thread ImportThread = new Thread(StartWorkerThread);
-			ImportThread.Start();
+			new Thread(new ThreadStart(WorkerThread.ProcessingMethod)).Start();
 
         }
 		private void bttnCancel_Click(object sender, EventArgs e)
