@@ -85,7 +85,7 @@ namespace AldaLix
 			this.bttnCancel.Visible = false;
 			this.bttnCancel.Click+=new EventHandler(bttnCancel_Click);
 			// 
-			// ImportProgress
+			// WorkerThreadProgress
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -100,7 +100,7 @@ namespace AldaLix
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "ImportProgress";
-			this.Load+=new EventHandler(ImportProgress_Load);
+			this.Load+=new EventHandler(WorkerThreadProgress_Load);
 			this.tableLayoutPanel1.ResumeLayout(false);
 			this.tableLayoutPanel1.PerformLayout();
 			this.ResumeLayout(false);

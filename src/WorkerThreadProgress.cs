@@ -27,7 +27,7 @@ namespace AldaLix
 		{
 			set { bttnCancel.Visible = value; }
 		}
-		private void ImportProgress_Load(object sender, EventArgs e)
+		private void WorkerThreadProgress_Load(object sender, EventArgs e)
 		{
 			if ((this.Text.Length == 0) ||
 				(lblNote.Text.Length == 0) ||
